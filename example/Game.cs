@@ -158,7 +158,7 @@ public static class Game {
 	}
 
 	static void Frames (int n) {
-		for (int i = 0; i < n && Application.isPlaying; i++) {
+		for (int i = 0; i < n; i++) {
 			PlayerLoop.Step ();
 		}
 	}

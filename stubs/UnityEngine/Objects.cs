@@ -144,8 +144,10 @@ namespace UnityEngine {
 				}
 				Vector3 s = o.transform.localScale, m = ray.origin - o.transform.position;
 				float r = collider.radius * Math.Max (Math.Abs (s.x), Math.Max (Math.Abs (s.y), Math.Abs (s.z)));
+				// Where the ray enters the sphere: c <= 0 when it starts inside, d < 0 when it passes by.
 				float b = Vector3.Dot (m, ray.direction), c = Vector3.Dot (m, m) - r * r, d = b * b - c;
-				if (c > 0 && d >= 0 && -b - MathF.Sqrt (d) is float distance && distance >= 0 && distance <= maxDistance) {
+				float distance = -b - MathF.Sqrt (d);
+				if (c > 0 && d >= 0 && distance >= 0 && distance <= maxDistance) {
 					hits.Add (new RaycastHit ());
 				}
 			}

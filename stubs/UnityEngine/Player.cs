@@ -36,7 +36,7 @@ namespace UnityEngine {
 	}
 
 	// Unity's player loop at a fixed 60 frames a second: Start once before a script's first frame, then
-	// FixedUpdate and Update, each found by name as Unity finds them.
+	// FixedUpdate and Update, each found by name as Unity finds them. Application.Quit ends it.
 	public static class PlayerLoop {
 		public static void Reset () {
 			GameObject.scene.Clear ();
@@ -49,6 +49,9 @@ namespace UnityEngine {
 		}
 
 		public static void Step () {
+			if (!Application.isPlaying) {
+				return;
+			}
 			var scripts = new List<MonoBehaviour> ();
 			foreach (GameObject o in GameObject.scene.ToArray ()) {
 				foreach (Component c in o.components.ToArray ()) {
