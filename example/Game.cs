@@ -214,7 +214,7 @@ public static class Game {
 		return s + "\n";
 	}
 
-	public static string Status () {
+	static string Status () {
 		Camera camera = Camera.main;
 		return $"frame {Time.frameCount}"
 			+ string.Concat (suns.Select (name => GameObject.Find (name).GetComponent<Controller> ()).Select (s => $" | {s.gameObject.name} level {s.level} planet {s.whichPlanet}"))
